@@ -1,0 +1,123 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxSHDocVw;
+using MsHtmHstInterop;
+using MyDVDs;
+using Xunit;
+
+namespace LorlaFen.Tests
+{
+    public class MyDVDsTests : IDisposable
+    {
+        static readonly string Cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Microsoft", "eHome", "DvdInfoCache");
+
+        const string Metadata = "<METADATA><MDR-DVD><dvdTitle>Alien</dvdTitle>"
+            + "<largeCoverParams>http://services.windowsmedia.com/dvdcover/cov200/alien.jpg</largeCoverParams>"
+            + "<smallCoverParams>http://services.windowsmedia.com/dvdcover/cov075/alien.jpg</smallCoverParams>"
+            + "</MDR-DVD><DvdId>33|44</DvdId></METADATA>";
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Cache))
+                Directory.Delete(Cache, true);
+        }
+
+        static void Cached(string title, string dvdid)
+        {
+            new DvdInfoCacheEntry { DvdTitle = title }.Save(DvdInfoCache.FullPath(dvdid), dvdid);
+        }
+
+        [Fact]
+        public void PageListsTheCacheByTitleWithLeadingArticlesAside()
+        {
+            Directory.CreateDirectory(Cache);
+            Cached("The Matrix", "11|22");
+            Cached("Alien", "33|44");
+            Cached("A Bug's Life", "55|66");
+
+            using (MyDVDsPage page = new MyDVDsPage())
+            {
+                ListBox list = (ListBox)page.Controls["lstDvds"];
+                Assert.Equal(new[] { "Alien", "A Bug's Life", "The Matrix" }, list.Items.Cast<string>());
+                Assert.False(page.Controls["lblMessage"].Visible);
+            }
+        }
+
+        [Fact]
+        public void PageShowsWhyTheCacheCantBeListed()
+        {
+            using (MyDVDsPage page = new MyDVDsPage())
+            {
+                Assert.Equal("No DvdInfoCache exists on this machine - load some DVDs to create it", page.Controls["lblMessage"].Text);
+                Assert.False(page.Controls["lstDvds"].Visible);
+            }
+
+            Directory.CreateDirectory(Cache);
+            File.WriteAllText(Path.Combine(Cache, "broken.xml"), "<METADATA>");
+            using (MyDVDsPage page = new MyDVDsPage())
+                Assert.StartsWith("Error loading DVD data from cache", page.Controls["lblMessage"].Text);
+        }
+
+        [Fact]
+        public void SearchSavesTheMetadataThatThePageHandsBack()
+        {
+            Directory.CreateDirectory(Cache);
+            using (WebSearch search = new WebSearch("33|44"))
+            {
+                search.Show();
+                AxWebBrowser browser = search.Controls.OfType<AxWebBrowser>().Single();
+                Assert.Contains("&dvdid=33|44&", browser.LocationURL);
+                object handed;
+                ((HTMLDocument)browser.Document).UIHandler.GetExternal(out handed);
+                External external = (External)handed;
+
+                string error = Ui.Run(() => external.WriteNamesEx(1, "33|44", "<METADATA>", false)).Single();
+                Assert.StartsWith("System.InvalidOperationException", error);
+                Assert.False(File.Exists(Path.Combine(Cache, "33-44.xml")));
+
+                Assert.Equal(new[] { "DVDID Metadata file 33|44 created" }, Ui.Run(() => external.WriteNamesEx(1, "33|44", Metadata, false)));
+                DvdInfoCacheEntry saved = DvdInfoCacheEntry.Load(Path.Combine(Cache, "33-44.xml"));
+                Assert.Equal("33|44", saved.DvdId);
+                Assert.Equal("cov200/alien.jpg", saved.LargeCoverParams);
+                Assert.Equal("cov075/alien.jpg", saved.SmallCoverParams);
+
+                external.ReturnToMainTask();
+                Assert.False(search.Visible);
+            }
+        }
+
+        [Fact]
+        public void EntrySavesAndLoadsItsTitlesAndChapters()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                Chapter chapter = new Chapter { ChapterNum = 2, ChapterTitle = "Landing" };
+                Title title = new Title { TitleNum = 1, TitleTitle = "Feature", Chapters = new Collection<Chapter> { chapter } };
+                new DvdInfoCacheEntry { DvdTitle = "Alien", DvdId = "33|44", Titles = new Collection<Title> { title } }.Save(file);
+
+                DvdInfoCacheEntry loaded = DvdInfoCacheEntry.Load(file);
+                Assert.Equal("Alien", loaded.DvdTitle);
+                Assert.Equal("33|44", loaded.DvdId);
+                Assert.Equal(file, loaded.Filename);
+                Assert.Equal("Feature", loaded.Titles.Single().TitleTitle);
+                Assert.Equal("Landing", loaded.Titles.Single().Chapters.Single().ChapterTitle);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AdjustedImagePathKeepsRootedPathsAndCompletesRelativeOnes()
+        {
+            Assert.Equal("/covers/alien.jpg", DvdInfoCacheEntry.AdjustedImagePath("/covers/alien.jpg"));
+            Assert.Equal(string.Empty, DvdInfoCacheEntry.AdjustedImagePath(string.Empty));
+            Assert.Equal("http://image.allmusic.com/00/adg/cov75/alien.jpg", DvdInfoCacheEntry.AdjustedImagePath("cov075/alien.jpg"));
+        }
+    }
+}
