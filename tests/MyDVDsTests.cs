@@ -19,6 +19,11 @@ namespace LorlaFen.Tests
             + "<smallCoverParams>http://services.windowsmedia.com/dvdcover/cov075/alien.jpg</smallCoverParams>"
             + "</MDR-DVD><DvdId>33|44</DvdId></METADATA>";
 
+        public MyDVDsTests()
+        {
+            Ui.RequireOwnRegistryAndHome();
+        }
+
         public void Dispose()
         {
             if (Directory.Exists(Cache))

@@ -49,9 +49,17 @@ namespace LorlaFen.Tests
                 .Invoke(control, new object[] { new KeyPressEventArgs(key) });
         }
 
+        /// <summary>Fails a test that would change the machine's own registry or home.</summary>
+        public static void RequireOwnRegistryAndHome()
+        {
+            Assert.False(string.IsNullOrEmpty(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH")),
+                "Run the tests with the README's command, which gives them their own HOME and registry");
+        }
+
         /// <summary>Removes the Media Center settings from the test run's own registry.</summary>
         public static void ClearSettings()
         {
+            RequireOwnRegistryAndHome();
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center", false);
             Registry.CurrentUser.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\HidIr", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center", false);
