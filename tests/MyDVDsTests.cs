@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -67,31 +68,45 @@ namespace LorlaFen.Tests
         }
 
         [Fact]
-        public void SearchSavesTheMetadataThatThePageHandsBack()
+        public void SearchFromThePageSavesTheMetadataThatTheWizardHandsBack()
         {
             Directory.CreateDirectory(Cache);
-            using (WebSearch search = new WebSearch("33|44"))
+            Cached("Unknown disc", "33|44");
+            string file = Path.Combine(Cache, "33-44.xml"), url = null, titleAfterError = null;
+
+            using (Form form = new Form())
+            using (MyDVDsPage page = new MyDVDsPage())
             {
-                search.Show();
-                AxWebBrowser browser = search.Controls.OfType<AxWebBrowser>().Single();
-                Assert.Contains("&dvdid=33|44&", browser.LocationURL);
-                object handed;
-                ((HTMLDocument)browser.Document).UIHandler.GetExternal(out handed);
-                External external = (External)handed;
+                form.Controls.Add(page);
+                form.Show();
+                ListBox list = (ListBox)page.Controls["lstDvds"];
+                list.SelectedIndex = 0;
+                List<string> messages = Ui.Run(((Button)page.Controls["cmdSearch"]).PerformClick, shown =>
+                {
+                    if (!(shown is WebSearch))
+                        return;
+                    AxWebBrowser browser = shown.Controls.OfType<AxWebBrowser>().Single();
+                    url = browser.LocationURL;
+                    object handed;
+                    ((HTMLDocument)browser.Document).UIHandler.GetExternal(out handed);
+                    External external = (External)handed;
+                    external.WriteNamesEx(1, "33|44", "<METADATA>", false);
+                    titleAfterError = DvdInfoCacheEntry.Load(file).DvdTitle;
+                    external.WriteNamesEx(1, "33|44", Metadata, false);
+                    external.ReturnToMainTask();
+                });
 
-                string error = Ui.Run(() => external.WriteNamesEx(1, "33|44", "<METADATA>", false)).Single();
-                Assert.StartsWith("System.InvalidOperationException", error);
-                Assert.False(File.Exists(Path.Combine(Cache, "33-44.xml")));
-
-                Assert.Equal(new[] { "DVDID Metadata file 33|44 created" }, Ui.Run(() => external.WriteNamesEx(1, "33|44", Metadata, false)));
-                DvdInfoCacheEntry saved = DvdInfoCacheEntry.Load(Path.Combine(Cache, "33-44.xml"));
-                Assert.Equal("33|44", saved.DvdId);
-                Assert.Equal("cov200/alien.jpg", saved.LargeCoverParams);
-                Assert.Equal("cov075/alien.jpg", saved.SmallCoverParams);
-
-                external.ReturnToMainTask();
-                Assert.False(search.Visible);
+                Assert.Contains("&dvdid=33|44&", url);
+                Assert.StartsWith("System.InvalidOperationException", messages[0]);
+                Assert.Equal("Unknown disc", titleAfterError);
+                Assert.Equal("DVDID Metadata file 33|44 created", messages[1]);
+                Assert.Equal(new[] { "Alien" }, list.Items.Cast<string>());
             }
+
+            DvdInfoCacheEntry saved = DvdInfoCacheEntry.Load(file);
+            Assert.Equal("33|44", saved.DvdId);
+            Assert.Equal("cov200/alien.jpg", saved.LargeCoverParams);
+            Assert.Equal("cov075/alien.jpg", saved.SmallCoverParams);
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace LorlaFen.Tests
                             form.Close();
                         }
                         else if (onForm != null)
-                            onForm(form);
+                            form.BeginInvoke(onForm, form);   // outside the tick, so that the timer ticks on in its message boxes
                     }
                 };
                 timer.Start();

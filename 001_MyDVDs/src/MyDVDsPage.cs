@@ -65,7 +65,7 @@ namespace MyDVDs
         /// </summary>
         private void cmdSearch_Click(object sender, EventArgs e)
         {
-            if (!lstDvds.Visible || lstDvds.SelectedIndex < 0)
+            if (lstDvds.SelectedIndex < 0)
                 return;
             using (WebSearch search = new WebSearch(dvds[lstDvds.SelectedIndex].DvdId))
                 search.ShowDialog();
