@@ -140,6 +140,20 @@ namespace LorlaFen.Tests
                 Assert.Equal(new[] { "CodeSetNum0" }, key.GetValueNames());
         }
 
+        [Fact]
+        public void MarginsAreKeptWithTheirSavedFlagForTheUser()
+        {
+            MceSettings.marginSaved = true;
+            MceSettings.marginTop = 12;
+            MceSettings.marginBottom = 10;
+            MceSettings.marginLeft = 8;
+            MceSettings.marginRight = 6;
+
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(MceSettings.UserSettings("MCE.PerUserSettings")))
+                Assert.Equal(new[] { "marginBottom", "marginLeft", "marginRight", "marginSaved", "marginTop" }, Sorted(key.GetValueNames()));
+            Assert.Equal(12, MceSettings.marginTop);
+        }
+
         static string[] Sorted(string[] names)
         {
             Array.Sort(names);

@@ -219,9 +219,7 @@ namespace LorlaFen
         {
             get
             {
-                // This flag lives under CurrentUser, while the four margin values below go through
-                // LocalMachine with the same relative path. The flag and the margins are therefore
-                // read from different hives.
+                // This flag and the four margin values below share this CurrentUser key.
                 using (var key = Registry.CurrentUser.OpenSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     if (key == null || key.GetValue("marginSaved") == null)
@@ -247,7 +245,7 @@ namespace LorlaFen
             {
                 // Margins fall back to 0 on each side when unset. Each side is read independently,
                 // so a partly written set can mix stored values and zeros.
-                using (var key = Registry.LocalMachine.OpenSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.OpenSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     if (key == null || key.GetValue("marginTop") == null)
                         return 0;
@@ -256,7 +254,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.LocalMachine.CreateSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.CreateSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     key.SetValue("marginTop", value);
                 }
@@ -267,7 +265,7 @@ namespace LorlaFen
         {
             get
             {
-                using (var key = Registry.LocalMachine.OpenSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.OpenSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     if (key == null || key.GetValue("marginBottom") == null)
                         return 0;
@@ -276,7 +274,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.LocalMachine.CreateSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.CreateSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     key.SetValue("marginBottom", value);
                 }
@@ -287,7 +285,7 @@ namespace LorlaFen
         {
             get
             {
-                using (var key = Registry.LocalMachine.OpenSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.OpenSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     if (key == null || key.GetValue("marginLeft") == null)
                         return 0;
@@ -296,7 +294,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.LocalMachine.CreateSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.CreateSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     key.SetValue("marginLeft", value);
                 }
@@ -307,7 +305,7 @@ namespace LorlaFen
         {
             get
             {
-                using (var key = Registry.LocalMachine.OpenSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.OpenSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     if (key == null || key.GetValue("marginRight") == null)
                         return 0;
@@ -316,7 +314,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.LocalMachine.CreateSubKey(UserSettings("MCE.PerUserSettings")))
+                using (var key = Registry.CurrentUser.CreateSubKey(UserSettings("MCE.PerUserSettings")))
                 {
                     key.SetValue("marginRight", value);
                 }
