@@ -154,6 +154,17 @@ namespace LorlaFen.Tests
             Assert.Equal(12, MceSettings.marginTop);
         }
 
+        [Fact]
+        public void ShowTVMoviesIsTheOppositeOfHideTV()
+        {
+            Assert.True(MceSettings.ShowTVMovies);
+
+            MceSettings.ShowTVMovies = false;
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Start Menu"))
+                Assert.Equal(1, key.GetValue("HideTV"));
+            Assert.False(MceSettings.ShowTVMovies);
+        }
+
         static string[] Sorted(string[] names)
         {
             Array.Sort(names);

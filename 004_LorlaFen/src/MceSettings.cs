@@ -716,21 +716,21 @@ namespace LorlaFen
             {
                 using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Start Menu"))
                 {
-                    // Falls back to false when the key or value is absent. Only a stored 1 reads
-                    // as true.
+                    // Falls back to true when the key or value is absent. Only a stored 1 hides
+                    // TV and reads as false.
                     if (key == null || key.GetValue("HideTV") == null)
-                        return false;
+                        return true;
 
-                    return Convert.ToInt32(key.GetValue("HideTV")) == 1;
+                    return Convert.ToInt32(key.GetValue("HideTV")) != 1;
                 }
             }
             set
             {
                 using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Start Menu"))
                 {
-                    // Stores 1 for true and 0 for false as a DWORD. This is the same encoding as
-                    // the other flags, written as a single expression.
-                    key.SetValue("HideTV", value ? 1 : 0);
+                    // Stores HideTV as a DWORD: 0 to show TV and 1 to hide it, written as a single
+                    // expression.
+                    key.SetValue("HideTV", value ? 0 : 1);
                 }
             }
         }
