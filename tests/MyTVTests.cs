@@ -126,18 +126,30 @@ namespace LorlaFen.Tests
         [Fact]
         public void OnlyANonzeroCodeSetRemovesTheOtherSlots()
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Remote))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Remote))
                 for (int slot = 1; slot <= 3; slot++)
                     key.SetValue("CodeSetNum" + slot, slot);
 
             MceSettings.CodeSetNum0 = 0;
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Remote))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Remote))
                 Assert.Equal(new[] { "CodeSetNum0", "CodeSetNum1", "CodeSetNum2", "CodeSetNum3" }, Sorted(key.GetValueNames()));
 
             MceSettings.CodeSetNum0 = 7;
             Assert.Equal(7, MceSettings.CodeSetNum0);
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Remote))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Remote))
                 Assert.Equal(new[] { "CodeSetNum0" }, key.GetValueNames());
+        }
+
+        [Fact]
+        public void DebounceIsTheRemoteDriversSetting()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Remote))
+                key.SetValue("EnableDebounce", 1);
+            Assert.True(MceSettings.Debounce);
+
+            MceSettings.Debounce = false;
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Remote))
+                Assert.Equal(0, key.GetValue("EnableDebounce"));
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace LorlaFen.Tests
         {
             RequireOwnRegistryAndHome();
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center", false);
-            Registry.CurrentUser.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\HidIr", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\HidIr", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center", false);
         }
     }

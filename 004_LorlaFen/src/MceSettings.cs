@@ -412,7 +412,7 @@ namespace LorlaFen
             {
                 // Both the getter and the setter use this same hive and path, so a value written
                 // here is read back from the same place.
-                using (var key = Registry.CurrentUser.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
+                using (var key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
                 {
                     if (key == null || key.GetValue("EnableDebounce") == null)
                         return false;
@@ -421,7 +421,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.CurrentUser.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
+                using (var key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
                 {
                     if (value)
                         key.SetValue("EnableDebounce", 1);
@@ -439,7 +439,7 @@ namespace LorlaFen
         {
             get
             {
-                using (var key = Registry.CurrentUser.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
+                using (var key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
                 {
                     if (key == null || key.GetValue("CodeSetNum0") == null)
                         return 0;
@@ -448,7 +448,7 @@ namespace LorlaFen
             }
             set
             {
-                using (var key = Registry.CurrentUser.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
+                using (var key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\HidIr\Remotes\745a17a0-74d3-11d0-b6fe-00a0c90f57da"))
                 {
                     key.SetValue("CodeSetNum0", value);
 
