@@ -72,15 +72,15 @@ namespace MyDVDs
             this.WebBrowser.TabIndex = 0;
             this.WebBrowser.DownloadBegin += new System.EventHandler(this.WebBrowser_DownloadBegin);
             // 
-            // frmMain
+            // WebSearch
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(376, 266);
             this.Controls.Add(this.WebBrowser);
-            this.Name = "frmMain";
+            this.Name = "WebSearch";
             this.Text = "DVD Metadata Selection";
-            this.Resize += new System.EventHandler(this.frmMain_Resize);
-            this.Load += new System.EventHandler(this.frmMain_Load);
+            this.Resize += new System.EventHandler(this.WebSearch_Resize);
+            this.Load += new System.EventHandler(this.WebSearch_Load);
             ((System.ComponentModel.ISupportInitialize)(this.WebBrowser)).EndInit();
             this.ResumeLayout(false);
 
@@ -95,7 +95,7 @@ namespace MyDVDs
 		/// <param name='e'>
 		/// <para type='description'>The event arguments.</para>
 		/// </param>
-		private void frmMain_Load(object sender, System.EventArgs e)
+		private void WebSearch_Load(object sender, System.EventArgs e)
         {
             this.Width = 780;
             this.Height = 630;
@@ -116,7 +116,7 @@ namespace MyDVDs
 		/// <param name='e'>
 		/// <para type='description'>The event arguments.</para>
 		/// </param>
-		private void frmMain_Resize(object sender, System.EventArgs e)
+		private void WebSearch_Resize(object sender, System.EventArgs e)
         {
             WebBrowser.Width = this.Width - 9;
             WebBrowser.Height = this.Height - 35;
