@@ -5,10 +5,10 @@ namespace MyTV
 {
   public class PasswordDialog : Form
   {
-    private Label label1;
-    private Label label2;
-    private Label label3;
-    private Label label4;
+    private Label lblUsername;
+    private Label lblPassword;
+    private Label lblPrompt;
+    private Label lblPath;
     private Button cmdOk;
     private Button cmdCancel;
     internal TextBox txtUsername;
@@ -83,10 +83,10 @@ namespace MyTV
     {
       txtUsername = new TextBox();
       txtPassword = new TextBox();
-      label1 = new Label();
-      label2 = new Label();
-      label3 = new Label();
-      label4 = new Label();
+      lblUsername = new Label();
+      lblPassword = new Label();
+      lblPrompt = new Label();
+      lblPath = new Label();
       cmdOk = new Button();
       cmdCancel = new Button();
       lblNetworkShare = new Label();
@@ -110,41 +110,41 @@ namespace MyTV
       txtPassword.UseSystemPasswordChar = true;
       txtPassword.KeyPress += new KeyPressEventHandler(txtPassword_KeyPress);
       //
-      // label1
+      // lblUsername
       //
-      label1.AutoSize = true;
-      label1.Location = new Point(12, 56);
-      label1.Name = "label1";
-      label1.Size = new Size(58, 13);
-      label1.TabIndex = 5;
-      label1.Text = "User name";
+      lblUsername.AutoSize = true;
+      lblUsername.Location = new Point(12, 56);
+      lblUsername.Name = "lblUsername";
+      lblUsername.Size = new Size(58, 13);
+      lblUsername.TabIndex = 5;
+      lblUsername.Text = "User name";
       //
-      // label2
+      // lblPassword
       //
-      label2.AutoSize = true;
-      label2.Location = new Point(21, 89);
-      label2.Name = "label2";
-      label2.Size = new Size(53, 13);
-      label2.TabIndex = 7;
-      label2.Text = "Password";
+      lblPassword.AutoSize = true;
+      lblPassword.Location = new Point(21, 89);
+      lblPassword.Name = "lblPassword";
+      lblPassword.Size = new Size(53, 13);
+      lblPassword.TabIndex = 7;
+      lblPassword.Text = "Password";
       //
-      // label3
+      // lblPrompt
       //
-      label3.AutoSize = true;
-      label3.Location = new Point(16, 9);
-      label3.Name = "label3";
-      label3.Size = new Size(205, 13);
-      label3.TabIndex = 2;
-      label3.Text = "Please enter your logon credentials for the";
+      lblPrompt.AutoSize = true;
+      lblPrompt.Location = new Point(16, 9);
+      lblPrompt.Name = "lblPrompt";
+      lblPrompt.Size = new Size(205, 13);
+      lblPrompt.TabIndex = 2;
+      lblPrompt.Text = "Please enter your logon credentials for the";
       //
-      // label4
+      // lblPath
       //
-      label4.AutoSize = true;
-      label4.Location = new Point(18, 25);
-      label4.Name = "label4";
-      label4.Size = new Size(28, 13);
-      label4.TabIndex = 3;
-      label4.Text = "path";
+      lblPath.AutoSize = true;
+      lblPath.Location = new Point(18, 25);
+      lblPath.Name = "lblPath";
+      lblPath.Size = new Size(28, 13);
+      lblPath.TabIndex = 3;
+      lblPath.Text = "path";
       //
       // cmdOk
       //
@@ -194,10 +194,10 @@ namespace MyTV
       Controls.Add(lblNetworkShare);
       Controls.Add(cmdCancel);
       Controls.Add(cmdOk);
-      Controls.Add(label4);
-      Controls.Add(label3);
-      Controls.Add(label2);
-      Controls.Add(label1);
+      Controls.Add(lblPath);
+      Controls.Add(lblPrompt);
+      Controls.Add(lblPassword);
+      Controls.Add(lblUsername);
       Controls.Add(txtPassword);
       Controls.Add(txtUsername);
       FormBorderStyle = FormBorderStyle.FixedDialog;
