@@ -68,8 +68,7 @@ namespace MyTV
       string[] split=path.Split(new string[]{@"\"}, System.StringSplitOptions.RemoveEmptyEntries);
       if(split.Length<2)
         return path;
-      string server=split[0].ToUpper();
-      return server;
+      return split[0].ToUpper();
     }
 
     protected override void Dispose(bool disposing)
