@@ -36,7 +36,7 @@ namespace LorlaFen
                 panel[count].Size = new System.Drawing.Size(755, 479);
                 panel[count].Location = new System.Drawing.Point(21, 42);
                 panel[count].BackColor = System.Drawing.Color.FromArgb(78, 137, 205);
-                panel[count].Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right));
+                panel[count].Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
                 panel[count].Controls.Add(plugIn);
                 plugIn.Dock = DockStyle.Fill;
 
@@ -55,7 +55,7 @@ namespace LorlaFen
                 button[count].Location = new System.Drawing.Point(21 + 85 * count, 13);
                 button[count].ForeColor = Color.White;
                 button[count].FlatStyle = FlatStyle.Flat;
-                button[count].Font = new Font("Frutiger55Roman", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                button[count].Font = new Font("Frutiger55Roman", 8F, FontStyle.Regular, GraphicsUnit.Point, 0);
                 button[count].Click += new EventHandler(button_Click);
 
                 if (count == 0)
@@ -86,13 +86,13 @@ namespace LorlaFen
             {
                 // Panels are matched by name, so panel names must stay "panel" + index to line up
                 // with their buttons.
-                pan.Visible = (pan.Name == ("panel" + index)) ? true : false;
+                pan.Visible = pan.Name == ("panel" + index);
             }
 
             // display a button click on the clicked item
             foreach (Button but in button)
             {
-                but.BackColor = (but == (Button)sender) ? Color.FromArgb(78, 137, 205) : Color.Transparent;
+                but.BackColor = (but == sender) ? Color.FromArgb(78, 137, 205) : Color.Transparent;
             }
         }
     }
