@@ -114,7 +114,7 @@ namespace MyDVDs
             if (comparer != null)
                 return comparer.Compare(entry1, entry2);
             else
-                return ((IComparable) entry1).CompareTo(entry2);
+                return entry1.CompareTo(entry2);
         }
     }
 }
