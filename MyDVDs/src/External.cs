@@ -7,7 +7,7 @@ namespace MyDVDs
     using System.Windows.Forms;
 
     /// <summary>
-    /// <para type='description'>A file handler.</para>
+    /// <para type='description'>The window.external object of the metadata search page.</para>
     /// </summary>
     public class External : IExternalHandler
     {
@@ -46,7 +46,7 @@ namespace MyDVDs
         }
 
         /// <summary>
-        /// <para type='description'>Writes the names ex.</para>
+        /// <para type='description'>Saves the metadata that the user chose to the DVD info cache.</para>
         /// </summary>
         /// <param name='count'>
         /// <para type='description'>The count.</para>
@@ -55,7 +55,7 @@ namespace MyDVDs
         /// <para type='description'>The Dvd id.</para>
         /// </param>
         /// <param name='output'>
-        /// <para type='description'>The output.</para>
+        /// <para type='description'>The chosen metadata, as METADATA XML.</para>
         /// </param>
         /// <param name='flag'>
         /// <para type='description'>The flag.</para>

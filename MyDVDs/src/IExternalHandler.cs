@@ -3,7 +3,7 @@ namespace MyDVDs
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// <para type='description'>An i Jscript interop.</para>
+    /// <para type='description'>What the metadata search page's script calls through window.external.</para>
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     interface IExternalHandler
@@ -14,7 +14,7 @@ namespace MyDVDs
         void ReturnToMainTask();
 
         /// <summary>
-        /// <para type='description'>Writes the names ex.</para>
+        /// <para type='description'>Saves the metadata that the user chose to the DVD info cache.</para>
         /// </summary>
         /// <param name='count'>
         /// <para type='description'>The count.</para>
@@ -23,7 +23,7 @@ namespace MyDVDs
         /// <para type='description'>The Dvd id.</para>
         /// </param>
         /// <param name='output'>
-        /// <para type='description'>The output.</para>
+        /// <para type='description'>The chosen metadata, as METADATA XML.</para>
         /// </param>
         /// <param name='flag'>
         /// <para type='description'>The flag.</para>
