@@ -728,8 +728,7 @@ namespace LorlaFen
             {
                 using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Start Menu"))
                 {
-                    // Stores HideTV as a DWORD: 0 to show TV and 1 to hide it, written as a single
-                    // expression.
+                    // Stores HideTV as a DWORD: 0 to show TV and 1 to hide it.
                     key.SetValue("HideTV", value ? 0 : 1);
                 }
             }
